@@ -87,7 +87,7 @@ namespace Evrerex.Office.SharePointOutlookConnector
 
                 // Every attachment is given position 1.
                 int iPosition = 1;
-                Outlook.Attachment objAttachment = newMail.Attachments.Add(_path, Outlook.OlAttachmentType.olByValue, iPosition, _fileName);
+                newMail.Attachments.Add(_path, Outlook.OlAttachmentType.olByValue, iPosition, _fileName);
 
             }
             // Passing true opens the mail modally, so this form closes only after the mail window

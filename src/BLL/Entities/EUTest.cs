@@ -16,11 +16,11 @@ private string _name;
         { }
         private string test = string.Empty;
 
-    public EUTest(int id, string name, string _test)
+    public EUTest(int id, string name, string test)
     {
         this.ID = id;
         this.Name = name;
-        this.test = _test;
+        this.test = test;
     }
 
 public int ID
